@@ -1,0 +1,9 @@
+namespace Einkaufsliste
+{
+	public class Resource : global::_Microsoft.Android.Resource.Designer.ResourceConstant
+	{
+		public Resource()
+		{
+		}
+	}
+}
