@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 namespace Einkaufsliste.Models;
 
@@ -7,7 +8,8 @@ public class MenuItem
     public string Title { get; set; }
     public string Icon { get; set; }
     /// <summary>
-    /// XmlSerializer cannot serialize a delegate property.
+    /// Left out of the XML: XmlSerializer cannot serialize a delegate property.
     /// </summary>
+    [XmlIgnore]
     public Action Command { get; set; }
 }

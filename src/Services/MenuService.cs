@@ -7,10 +7,7 @@ namespace Einkaufsliste.Services;
 
 public class MenuService
 {
-    /// <summary>
-    /// Not set by the constructor, so it stays null until assigned.
-    /// </summary>
-    public List<MenuItem> MenuItems { get; set; }
+    public List<MenuItem> MenuItems { get; set; } = new();
     private MenuXmlService _menuXmlService;
     
     public MenuService()
@@ -20,11 +17,11 @@ public class MenuService
 
     public void AddMenuItem(MenuItem item)
     {
+        MenuItems.Add(item);
     }
 
     public void RemoveMenuItem(MenuItem item)
     {
-        // Throws NullReferenceException while MenuItems is still null.
         MenuItems.Remove(item);
     }
 }
