@@ -1,0 +1,224 @@
+// The stand-in for the phone: Android with MAUI's platform layer, which this machine cannot have.
+// It gives the app what the phone would: one UI thread with a dispatcher, an app data folder, the
+// start and the window's lifecycle as Android drives them, taps and swipes where the platform sends
+// them, and a plain text screen in place of the renderer. Everything else is the app's own code.
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.Reflection;
+using System.Text;
+using Einkaufsliste;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Storage;
+
+namespace Phone;
+
+public class Phone
+{
+    private readonly UiThread _uiThread;
+    private readonly IWindow _window;
+    private readonly Dictionary<object, View> _rows = new();
+
+    private Phone(UiThread uiThread, IWindow window)
+    {
+        _uiThread = uiThread;
+        _window = window;
+    }
+
+    /// <summary>Starts the app as Android does, with its data in the folder appData.</summary>
+    public static Phone Start(string appData)
+    {
+        var uiThread = new UiThread();
+        SynchronizationContext.SetSynchronizationContext(uiThread);
+        DispatcherProvider.SetCurrent(uiThread);
+        Directory.CreateDirectory(appData);
+        typeof(FileSystem).GetMethod("SetCurrent", BindingFlags.NonPublic | BindingFlags.Static)!
+            .Invoke(null, new object[] { new AppDataFileSystem(Path.GetFullPath(appData)) });
+
+        var mauiApp = MauiProgram.CreateMauiApp();
+        var app = mauiApp.Services.GetRequiredService<IApplication>();
+        var window = app.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
+        window.Created();
+        window.Activated();
+        uiThread.RunUntilIdle();
+        return new Phone(uiThread, window);
+    }
+
+    /// <summary>Carries out one gesture and returns the screen after it.</summary>
+    public string Run(string command)
+    {
+        var words = command.Split(' ', 2);
+        var rest = words.Length > 1 ? words[1] : "";
+        var row = rest.Split(' ', 2);
+        var rowNumber = row.Length > 1 && int.TryParse(row[0], out var n) ? n : 0;
+        string error = null;
+        switch (words[0])
+        {
+            case "type":
+                var entry = int.TryParse(row[0], out n) ? Views<Entry>(TopPage).ElementAtOrDefault(n - 1) : null;
+                if (entry == null) error = $"no entry {row[0]}";
+                else entry.Text = row.Length > 1 ? row[1] : "";
+                break;
+            case "tap" when rowNumber > 0:
+                var label = Views<Label>(Row(rowNumber)).FirstOrDefault(l => l.Text == row[1]);
+                var taps = label?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() ?? new();
+                if (taps.Count == 0) error = $"no label {row[1]} to tap in row {rowNumber}";
+                foreach (var tap in taps)
+                    typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.NonPublic | BindingFlags.Instance)!
+                        .Invoke(tap, new object[] { label, null });
+                break;
+            case "tap":
+                var button = Views<Button>(TopPage).FirstOrDefault(b => b.Text == rest);
+                if (button == null) error = $"no button {rest}";
+                else ((IButton)button).Clicked();
+                break;
+            case "swipe" when rowNumber > 0:
+                var swipeView = Row(rowNumber) as SwipeView;
+                var item = new[] { swipeView?.LeftItems, swipeView?.RightItems, swipeView?.TopItems, swipeView?.BottomItems }
+                    .Where(items => items != null).SelectMany(items => items).OfType<SwipeItem>()
+                    .FirstOrDefault(i => i.Text == row[1]);
+                if (item == null) error = $"no swipe item {row[1]} in row {rowNumber}";
+                else ((Microsoft.Maui.ISwipeItem)item).OnInvoked();
+                break;
+            case "sleep":
+                _window.Deactivated();
+                _window.Stopped();
+                break;
+            case "resume":
+                _window.Resumed();
+                _window.Activated();
+                break;
+            default:
+                error = $"unknown command: {command}";
+                break;
+        }
+        _uiThread.RunUntilIdle();
+        return error == null ? Screen() : error;
+    }
+
+    private Page TopPage
+    {
+        get
+        {
+            var page = ((Window)_window).Page;
+            return page.Navigation.ModalStack.LastOrDefault() ?? page;
+        }
+    }
+
+    /// <summary>The list rows as the platform realises them: the page's ItemTemplate, one view an item.</summary>
+    private List<View> Rows(CollectionView list)
+    {
+        var rows = new List<View>();
+        foreach (var item in list.ItemsSource ?? Array.Empty<object>())
+        {
+            if (!_rows.TryGetValue(item, out var view))
+            {
+                var template = list.ItemTemplate is DataTemplateSelector selector
+                    ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+                view = (View)template.CreateContent();
+                view.BindingContext = item;
+                _rows[item] = view;
+            }
+            rows.Add(view);
+        }
+        foreach (var gone in _rows.Keys.Except(list.ItemsSource?.Cast<object>() ?? []).ToList())
+            _rows.Remove(gone);
+        return rows;
+    }
+
+    private View Row(int number)
+    {
+        var list = Views<CollectionView>(TopPage).FirstOrDefault();
+        return list == null ? null : Rows(list).ElementAtOrDefault(number - 1);
+    }
+
+    private static IEnumerable<T> Views<T>(Element root) where T : Element
+    {
+        if (root == null) yield break;
+        if (root is T found) yield return found;
+        var children = root is CollectionView ? [] : ((IVisualTreeElement)root).GetVisualChildren().OfType<Element>();
+        foreach (var descendant in children.SelectMany(Views<T>))
+            yield return descendant;
+    }
+
+    /// <summary>The screen as text: entries, buttons, other labels, and the list's rows.</summary>
+    public string Screen()
+    {
+        var screen = new StringBuilder("----\n");
+        int entries = 0;
+        foreach (var view in Views<View>(TopPage))
+        {
+            switch (view)
+            {
+                case Entry entry:
+                    screen.AppendLine($"[{++entries}] {entry.Placeholder}: {entry.Text}");
+                    break;
+                case Button button:
+                    screen.AppendLine($"({button.Text})");
+                    break;
+                case Label label:
+                    screen.AppendLine(label.Text);
+                    break;
+                case CollectionView list:
+                    var rows = Rows(list);
+                    for (int i = 0; i < rows.Count; i++)
+                        screen.AppendLine($"{i + 1}. " + string.Join(" ", Views<Label>(rows[i]).Select(l => l.Text)));
+                    break;
+            }
+        }
+        return screen.ToString().TrimEnd();
+    }
+}
+
+/// <summary>The UI thread: a queue of work that the thread which started the phone runs.</summary>
+internal class UiThread : SynchronizationContext, IDispatcher, IDispatcherProvider
+{
+    private readonly BlockingCollection<Action> _queue = new();
+    private readonly Thread _thread = Thread.CurrentThread;
+
+    public bool IsDispatchRequired => Thread.CurrentThread != _thread;
+
+    public override void Post(SendOrPostCallback callback, object state) => _queue.Add(() => callback(state));
+
+    public bool Dispatch(Action action)
+    {
+        _queue.Add(action);
+        return true;
+    }
+
+    public bool DispatchDelayed(TimeSpan delay, Action action)
+    {
+        Task.Delay(delay).ContinueWith(_ => _queue.Add(action));
+        return true;
+    }
+
+    public IDispatcherTimer CreateTimer() => throw new NotSupportedException("the stand-in phone has no timers");
+
+    public IDispatcher GetForCurrentThread() => IsDispatchRequired ? null : this;
+
+    /// <summary>Runs the queued work until the queue has stayed empty for a short while.</summary>
+    public void RunUntilIdle()
+    {
+        var idle = Stopwatch.StartNew();
+        while (idle.ElapsedMilliseconds < 100)
+        {
+            if (_queue.TryTake(out var work, 10))
+            {
+                work();
+                idle.Restart();
+            }
+        }
+    }
+}
+
+/// <summary>The phone's storage: the app data folder is the one the phone was started with.</summary>
+internal class AppDataFileSystem(string appDataDirectory) : IFileSystem
+{
+    public string AppDataDirectory => appDataDirectory;
+    public string CacheDirectory => Path.Combine(appDataDirectory, "cache");
+    public Task<Stream> OpenAppPackageFileAsync(string filename) => throw new FileNotFoundException(filename);
+    public Task<bool> AppPackageFileExistsAsync(string filename) => Task.FromResult(false);
+}
