@@ -18,22 +18,22 @@ namespace Phone;
 
 public class Phone
 {
-    private readonly UiThread _uiThread;
+    // MAUI keeps the dispatcher a thread first asked for, so one UI thread serves every start.
+    private static readonly UiThread _uiThread = new();
     private readonly IWindow _window;
     private readonly Dictionary<object, View> _rows = new();
 
-    private Phone(UiThread uiThread, IWindow window)
+    private Phone(IWindow window)
     {
-        _uiThread = uiThread;
         _window = window;
     }
 
     /// <summary>Starts the app as Android does, with its data in the folder appData.</summary>
     public static Phone Start(string appData)
     {
-        var uiThread = new UiThread();
-        SynchronizationContext.SetSynchronizationContext(uiThread);
-        DispatcherProvider.SetCurrent(uiThread);
+        _uiThread.Thread = Thread.CurrentThread;
+        SynchronizationContext.SetSynchronizationContext(_uiThread);
+        DispatcherProvider.SetCurrent(_uiThread);
         Directory.CreateDirectory(appData);
         typeof(FileSystem).GetMethod("SetCurrent", BindingFlags.NonPublic | BindingFlags.Static)!
             .Invoke(null, new object[] { new AppDataFileSystem(Path.GetFullPath(appData)) });
@@ -43,8 +43,8 @@ public class Phone
         var window = app.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
         window.Created();
         window.Activated();
-        uiThread.RunUntilIdle();
-        return new Phone(uiThread, window);
+        _uiThread.RunUntilIdle();
+        return new Phone(window);
     }
 
     /// <summary>Carries out one gesture and returns the screen after it.</summary>
@@ -177,9 +177,10 @@ public class Phone
 internal class UiThread : SynchronizationContext, IDispatcher, IDispatcherProvider
 {
     private readonly BlockingCollection<Action> _queue = new();
-    private readonly Thread _thread = Thread.CurrentThread;
 
-    public bool IsDispatchRequired => Thread.CurrentThread != _thread;
+    public Thread Thread { get; set; }
+
+    public bool IsDispatchRequired => Thread.CurrentThread != Thread;
 
     public override void Post(SendOrPostCallback callback, object state) => _queue.Add(() => callback(state));
 
