@@ -2,17 +2,11 @@
 // It gives the app what the phone would: one UI thread with a dispatcher, an app data folder, the
 // start and the window's lifecycle as Android drives them, taps and swipes where the platform sends
 // them, and a plain text screen in place of the renderer. Everything else is the app's own code.
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
 using System.Text;
 using Einkaufsliste;
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Maui;
-using Microsoft.Maui.Controls;
-using Microsoft.Maui.Dispatching;
-using Microsoft.Maui.Storage;
 
 namespace Phone;
 
@@ -116,9 +110,7 @@ public class Phone
         {
             if (!_rows.TryGetValue(item, out var view))
             {
-                var template = list.ItemTemplate is DataTemplateSelector selector
-                    ? selector.SelectTemplate(item, list) : list.ItemTemplate;
-                view = (View)template.CreateContent();
+                view = (View)list.ItemTemplate.CreateContent();
                 view.BindingContext = item;
                 _rows[item] = view;
             }
