@@ -1,9 +1,8 @@
-using System.Collections.Generic;
+using Microsoft.Maui.Controls.Internals;
 
 namespace Einkaufsliste
 {
-    [Microsoft.Maui.Controls.Xaml.XamlFilePath("AppShell.xaml")]
-    public class AppShell : Microsoft.Maui.Controls.Shell
+    public class AppShell : Shell
     {
         public AppShell()
         {
@@ -13,20 +12,18 @@ namespace Einkaufsliste
         /// <summary>
         /// Home is the only shell item, and the disabled flyout hides the menu.
         /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
         private void InitializeComponent()
         {
-            global::Microsoft.Maui.Controls.DataTemplate mainPageTemplate = new global::Microsoft.Maui.Controls.DataTemplate(typeof(global::Einkaufsliste.MainPage));
-            global::Microsoft.Maui.Controls.ShellContent homeContent;
-            global::Microsoft.Maui.Controls.Shell shell = this;
-            global::Microsoft.Maui.Controls.Internals.INameScope nameScope = global::Microsoft.Maui.Controls.Internals.NameScope.GetNameScope(shell) ?? new global::Microsoft.Maui.Controls.Internals.NameScope();
-            global::Microsoft.Maui.Controls.Internals.NameScope.SetNameScope(shell, nameScope);
-            ((global::Microsoft.Maui.Controls.Shell)shell).SetValue(global::Microsoft.Maui.Controls.Shell.FlyoutBehaviorProperty, global::Microsoft.Maui.FlyoutBehavior.Disabled);
-            ((global::Microsoft.Maui.Controls.Page)shell).SetValue(global::Microsoft.Maui.Controls.Page.TitleProperty, "Einkaufsliste");
-            (homeContent = new global::Microsoft.Maui.Controls.ShellContent()).SetValue(global::Microsoft.Maui.Controls.ShellContent.TitleProperty, "Home");
-            homeContent.SetValue(global::Microsoft.Maui.Controls.ShellContent.ContentTemplateProperty, mainPageTemplate);
+            DataTemplate mainPageTemplate = new DataTemplate(typeof(MainPage));
+            INameScope nameScope = NameScope.GetNameScope(this) ?? new NameScope();
+            NameScope.SetNameScope(this, nameScope);
+            SetValue(Shell.FlyoutBehaviorProperty, FlyoutBehavior.Disabled);
+            SetValue(Page.TitleProperty, "Einkaufsliste");
+            ShellContent homeContent = new ShellContent();
+            homeContent.SetValue(ShellContent.TitleProperty, "Home");
+            homeContent.SetValue(ShellContent.ContentTemplateProperty, mainPageTemplate);
             homeContent.Route = "MainPage";
-            ((global::System.Collections.Generic.ICollection<global::Microsoft.Maui.Controls.ShellItem>)((global::Microsoft.Maui.Controls.Shell)shell).GetValue(global::Microsoft.Maui.Controls.Shell.ItemsProperty)).Add(homeContent);
+            Items.Add(homeContent);
         }
     }
 }
