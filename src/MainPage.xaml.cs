@@ -34,12 +34,12 @@ public partial class MainPage : ContentPage
         var name = ItemNameEntry.Text;
         // If the text doesn't parse, count is zero and parsed is false; the service receives both
         // and decides what to do.
-        var parsed = Int32.TryParse(ItemNameCount.Text, out int count);
+        var parsed = Int32.TryParse(ItemCountEntry.Text, out int count);
 
         _listPointService.AddListPoint(name, count, parsed);
 
         ItemNameEntry.Text = "";
-        ItemNameCount.Text = "1";
+        ItemCountEntry.Text = "1";
     }
 
     public void SubtractOne(object sender, EventArgs eventArgs)
