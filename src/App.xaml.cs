@@ -25,7 +25,7 @@ public partial class App : Application
     {
 
         // Items are saved only on sleep, so changes made after the last sleep are not written.
-        _listPointXmlService.AddListPoints(_listPointService.Items);
+        _listPointXmlService.SaveListPoints(_listPointService.Items);
     }
     protected override void OnResume()
     {

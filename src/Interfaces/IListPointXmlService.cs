@@ -9,7 +9,7 @@ public interface IListPointXmlService
     /// Load methods return a new collection; the caller copies the items into its own Items.
     /// </summary>
     Task<ObservableCollection<ListPoint>> LoadAllListPointsAsync();
-    Task AddListPointsAsync(ObservableCollection<ListPoint> listPoints);
-    void AddListPoints(ObservableCollection<ListPoint> listPoints);
+    Task SaveListPointsAsync(ObservableCollection<ListPoint> listPoints);
+    void SaveListPoints(ObservableCollection<ListPoint> listPoints);
     ObservableCollection<ListPoint> LoadAllListPoints();
 }

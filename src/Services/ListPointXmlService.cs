@@ -13,7 +13,7 @@ namespace Einkaufsliste.Services
         private const string _fileName = "EinkaufsListe";
 
         /// <summary>
-        /// Laded  the name <see cref="_fileName"/> to the gotten ObservableCollection <see cref="ListPoint"/>.
+        /// Loads the list points from the file <see cref="_fileName"/>.
         /// </summary>
         /// <returns>The <see cref="ObservableCollection{ListPoint}"/> of the <see cref="ListPoint"/> from the file.</returns>
         public async Task<ObservableCollection<ListPoint>> LoadAllListPointsAsync()
@@ -27,7 +27,7 @@ namespace Einkaufsliste.Services
             if (root != null)
             {
                 // Only direct ListPoint children of the root are read, matching the layout
-                // AddListPointsAsync writes.
+                // SaveListPointsAsync writes.
                 foreach (var item in root.Elements("ListPoint"))
                 {
                     // A missing Name element leaves Name null.
@@ -48,10 +48,10 @@ namespace Einkaufsliste.Services
         }
 
         /// <summary>
-        /// Saves the params <paramref name="listPoints"/> to the path 'fileName = <see cref="_fileName"/>'
+        /// Saves <paramref name="listPoints"/> to the file <see cref="_fileName"/>.
         /// </summary>
-        /// <param name="listPoints">the gotten <see cref="ObservableCollection{ListPoint}"/>.</param>
-        public async Task AddListPointsAsync(ObservableCollection<ListPoint> listPoints)
+        /// <param name="listPoints">The list points to save.</param>
+        public async Task SaveListPointsAsync(ObservableCollection<ListPoint> listPoints)
         {
             // The file is rebuilt from the full collection each time, so whatever was stored
             // before is replaced.
@@ -74,12 +74,12 @@ namespace Einkaufsliste.Services
         }
         
         /// <summary>
-        /// Saves the params <paramref name="listPoints"/> to the path 'fileName = <see cref="_fileName"/>'
+        /// Saves <paramref name="listPoints"/> to the file <see cref="_fileName"/>.
         /// </summary>
-        /// <param name="listPoints">the gotten <see cref="ObservableCollection{ListPoint}"/>.</param>
-        public void AddListPoints(ObservableCollection<ListPoint> listPoints)
+        /// <param name="listPoints">The list points to save.</param>
+        public void SaveListPoints(ObservableCollection<ListPoint> listPoints)
         {
-            // Synchronous twin of AddListPointsAsync; both must keep the same element names or the
+            // Synchronous twin of SaveListPointsAsync; both must keep the same element names or the
             // loaders stop finding items.
             var doc = new XDocument();
             var root = new XElement("ListPoints");
@@ -100,7 +100,7 @@ namespace Einkaufsliste.Services
         }
 
         /// <summary>
-        /// Laded  the name <see cref="_fileName"/> to the gotten ObservableCollection <see cref="ListPoint"/>.
+        /// Loads the list points from the file <see cref="_fileName"/>.
         /// </summary>
         /// <returns>The <see cref="ObservableCollection{ListPoint}"/> of the <see cref="ListPoint"/> from the file.</returns>
         public ObservableCollection<ListPoint> LoadAllListPoints()

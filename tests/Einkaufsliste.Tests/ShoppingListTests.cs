@@ -129,10 +129,10 @@ public class ShoppingListTests
         Assert.Empty(store.LoadAllListPoints());
         Assert.Empty(await store.LoadAllListPointsAsync());
 
-        await store.AddListPointsAsync(new ObservableCollection<ListPoint> { new() { Name = "Milch", Count = 2 } });
+        await store.SaveListPointsAsync(new ObservableCollection<ListPoint> { new() { Name = "Milch", Count = 2 } });
         Assert.Equal(new[] { ("Milch", 2) }, store.LoadAllListPoints().Select(p => (p.Name, p.Count)));
 
-        store.AddListPoints(new ObservableCollection<ListPoint> { new() { Name = "Brot", Count = 1 }, new() { Name = "Eier", Count = 6 } });
+        store.SaveListPoints(new ObservableCollection<ListPoint> { new() { Name = "Brot", Count = 1 }, new() { Name = "Eier", Count = 6 } });
         Assert.Equal(new[] { ("Brot", 1), ("Eier", 6) }, (await store.LoadAllListPointsAsync()).Select(p => (p.Name, p.Count)));
     }
 }
