@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Einkaufsliste.Models;
-using Einkaufsliste.Services;
 using MenuItem = Microsoft.Maui.Controls.MenuItem;
 
 namespace Einkaufsliste.Services;
