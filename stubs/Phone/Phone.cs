@@ -26,6 +26,7 @@ public class Phone
     public static Phone Start(string appData)
     {
         _uiThread.Thread = Thread.CurrentThread;
+        _uiThread.PoolBaseline = UiThread.BusyPoolThreads;
         SynchronizationContext.SetSynchronizationContext(_uiThread);
         DispatcherProvider.SetCurrent(_uiThread);
         Directory.CreateDirectory(appData);
@@ -192,15 +193,36 @@ internal class UiThread : SynchronizationContext, IDispatcher, IDispatcherProvid
 
     public IDispatcher GetForCurrentThread() => IsDispatchRequired ? null : this;
 
-    /// <summary>Runs the queued work until the queue has stayed empty for a short while.</summary>
+    /// <summary>Thread-pool threads at work when the phone started: the app's own work is beyond them.</summary>
+    public int PoolBaseline { get; set; }
+
+    public static int BusyPoolThreads
+    {
+        get
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available;
+        }
+    }
+
+    /// <summary>
+    /// Runs the queued work until the queue has stayed empty for a short while, waiting (up to two
+    /// seconds) for the app's work on the thread pool, such as a file read, that will post back here.
+    /// </summary>
     public void RunUntilIdle()
     {
         var idle = Stopwatch.StartNew();
+        var waited = Stopwatch.StartNew();
         while (idle.ElapsedMilliseconds < 100)
         {
             if (_queue.TryTake(out var work, 10))
             {
                 work();
+                idle.Restart();
+            }
+            else if ((ThreadPool.PendingWorkItemCount > 0 || BusyPoolThreads > PoolBaseline) && waited.ElapsedMilliseconds < 2000)
+            {
                 idle.Restart();
             }
         }
